@@ -235,8 +235,8 @@ namespace EasyDock
 			using (Brush brush = new LinearGradientBrush(caption, d.PanelCaptionLightColor, d.PanelCaptionDarkColor, LinearGradientMode.Horizontal))
 				graphics.FillRectangle(brush, caption);
 			using (Brush brush = new SolidBrush(panel.ForeColor))
+			using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
 			{
-				StringFormat format = new StringFormat(StringFormatFlags.NoWrap);
 				format.LineAlignment = StringAlignment.Center;
 				format.Trimming = StringTrimming.EllipsisCharacter;
 				graphics.DrawString(panel.CaptionText, panel.Font, brush, caption, format);
