@@ -20,18 +20,18 @@ namespace ThemeDesigner
 		/// </summary>
 		private bool themeEdited = false;
 		private MainMenu mainMenu1;
-		private MenuItem menuItem1;
+		private MenuItem menuItemFile;
 		private MenuItem menuItemFileExit;
 		private MenuItem menuItemFileLoadTheme;
 		private MenuItem menuItemFileSaveTheme;
-		private MenuItem menuItem5;
+		private MenuItem menuItemFileSeparator;
 		private StatusBar statusBar;
 		private PreviewForm previewForm;
-		private MenuItem menuItem2;
+		private MenuItem menuItemSwitchToPreview;
 		private PropertyGrid propertyGrid;
-		private MenuItem menuItem3;
-		private MenuItem menuItem4;
-		private MenuItem menuItem6;
+		private MenuItem menuItemThemes;
+		private MenuItem menuItemThemesDefault;
+		private MenuItem menuItemHighlightProperty;
 		private System.ComponentModel.Container components = null;
 
 		public ThemeDesigner()
@@ -90,15 +90,15 @@ namespace ThemeDesigner
 		{
 			this.statusBar = new System.Windows.Forms.StatusBar();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.menuItemFile = new System.Windows.Forms.MenuItem();
 			this.menuItemFileLoadTheme = new System.Windows.Forms.MenuItem();
 			this.menuItemFileSaveTheme = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
+			this.menuItemFileSeparator = new System.Windows.Forms.MenuItem();
 			this.menuItemFileExit = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
-			this.menuItem3 = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
+			this.menuItemSwitchToPreview = new System.Windows.Forms.MenuItem();
+			this.menuItemThemes = new System.Windows.Forms.MenuItem();
+			this.menuItemThemesDefault = new System.Windows.Forms.MenuItem();
+			this.menuItemHighlightProperty = new System.Windows.Forms.MenuItem();
 			this.propertyGrid = new System.Windows.Forms.PropertyGrid();
 			this.SuspendLayout();
 			// 
@@ -113,20 +113,20 @@ namespace ThemeDesigner
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem1,
-																					  this.menuItem2,
-																					  this.menuItem3,
-																					  this.menuItem6});
+																					  this.menuItemFile,
+																					  this.menuItemSwitchToPreview,
+																					  this.menuItemThemes,
+																					  this.menuItemHighlightProperty});
 			// 
-			// menuItem1
+			// menuItemFile
 			// 
-			this.menuItem1.Index = 0;
-			this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuItemFile.Index = 0;
+			this.menuItemFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					  this.menuItemFileLoadTheme,
 																					  this.menuItemFileSaveTheme,
-																					  this.menuItem5,
+																					  this.menuItemFileSeparator,
 																					  this.menuItemFileExit});
-			this.menuItem1.Text = "&File";
+			this.menuItemFile.Text = "&File";
 			// 
 			// menuItemFileLoadTheme
 			// 
@@ -140,10 +140,10 @@ namespace ThemeDesigner
 			this.menuItemFileSaveTheme.Text = "&Save Theme";
 			this.menuItemFileSaveTheme.Click += new System.EventHandler(this.menuItemFileSaveTheme_Click);
 			// 
-			// menuItem5
+			// menuItemFileSeparator
 			// 
-			this.menuItem5.Index = 2;
-			this.menuItem5.Text = "-";
+			this.menuItemFileSeparator.Index = 2;
+			this.menuItemFileSeparator.Text = "-";
 			// 
 			// menuItemFileExit
 			// 
@@ -151,30 +151,30 @@ namespace ThemeDesigner
 			this.menuItemFileExit.Text = "&Exit";
 			this.menuItemFileExit.Click += new System.EventHandler(this.menuItemFileExit_Click);
 			// 
-			// menuItem2
+			// menuItemSwitchToPreview
 			// 
-			this.menuItem2.Index = 1;
-			this.menuItem2.Text = "&Switch to Preview";
-			this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+			this.menuItemSwitchToPreview.Index = 1;
+			this.menuItemSwitchToPreview.Text = "&Switch to Preview";
+			this.menuItemSwitchToPreview.Click += new System.EventHandler(this.menuItemSwitchToPreview_Click);
 			// 
-			// menuItem3
+			// menuItemThemes
 			// 
-			this.menuItem3.Index = 2;
-			this.menuItem3.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem4});
-			this.menuItem3.Text = "&Themes";
+			this.menuItemThemes.Index = 2;
+			this.menuItemThemes.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.menuItemThemesDefault});
+			this.menuItemThemes.Text = "&Themes";
 			// 
-			// menuItem4
+			// menuItemThemesDefault
 			// 
-			this.menuItem4.Index = 0;
-			this.menuItem4.Text = "&Default";
-			this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
+			this.menuItemThemesDefault.Index = 0;
+			this.menuItemThemesDefault.Text = "&Default";
+			this.menuItemThemesDefault.Click += new System.EventHandler(this.menuItemThemesDefault_Click);
 			// 
-			// menuItem6
+			// menuItemHighlightProperty
 			// 
-			this.menuItem6.Index = 3;
-			this.menuItem6.Text = "&Highlight property";
-			this.menuItem6.Click += new System.EventHandler(this.menuItem6_Click);
+			this.menuItemHighlightProperty.Index = 3;
+			this.menuItemHighlightProperty.Text = "&Highlight property";
+			this.menuItemHighlightProperty.Click += new System.EventHandler(this.menuItemHighlightProperty_Click);
 			// 
 			// propertyGrid
 			// 
@@ -230,7 +230,7 @@ namespace ThemeDesigner
 			Application.Exit();
 		}
 
-		private void menuItem2_Click(object sender, System.EventArgs e)
+		private void menuItemSwitchToPreview_Click(object sender, System.EventArgs e)
 		{
 			previewForm.Activate();
 		}
@@ -249,7 +249,7 @@ namespace ThemeDesigner
 		/// so the grid and the preview stay bound to the same object. Pending edits go through
 		/// SaveTheme first.
 		/// </summary>
-		private void menuItem4_Click(object sender, System.EventArgs e)
+		private void menuItemThemesDefault_Click(object sender, System.EventArgs e)
 		{
 			if (themeEdited)
 				SaveTheme();
@@ -265,7 +265,7 @@ namespace ThemeDesigner
 		/// and 100 ms original take about 1.2 seconds, and this UI thread stays blocked the whole
 		/// time.
 		/// </summary>
-		private void menuItem6_Click(object sender, System.EventArgs e)
+		private void menuItemHighlightProperty_Click(object sender, System.EventArgs e)
 		{
 			// The command does nothing unless the active theme's descriptor is the default kind.
 			DefaultDockingTheme.DefaultDockingThemeDescriptor theme = previewForm.DockingManager.DockingTheme.Descriptor as DefaultDockingTheme.DefaultDockingThemeDescriptor;

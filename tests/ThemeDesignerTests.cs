@@ -72,7 +72,7 @@ namespace ThemeDesigner
 			int labelTop = Label().Top;
 			Edit("PanelTopMargin", 4);
 
-			Click(designer, "menuItem4");
+			Click(designer, "menuItemThemesDefault");
 
 			Assert.False((bool)Field(designer, "themeEdited"));
 			Assert.IsType<DefaultDockingTheme>(preview.DockingManager.DockingTheme);
@@ -135,7 +135,7 @@ namespace ThemeDesigner
 		{
 			Show();
 
-			Click(designer, "menuItem2");
+			Click(designer, "menuItemSwitchToPreview");
 			Assert.Same(preview, ActiveForm(preview));
 
 			Click(preview, "menuItem1");
@@ -235,7 +235,7 @@ namespace ThemeDesigner
 			string before = Values();
 			redAtPaint.Clear();
 			painted.Paint += new PaintEventHandler(RecordRed);
-			Click(designer, "menuItem6");
+			Click(designer, "menuItemHighlightProperty");
 			painted.Paint -= new PaintEventHandler(RecordRed);
 			Assert.Equal(before, Values());
 			return redAtPaint;
