@@ -18,7 +18,7 @@ namespace ThemeDesigner
 		private DockingPanel	dockingPanel3;
 		private StatusBar statusBar1;
 		private MainMenu mainMenu1;
-		private MenuItem menuItem1;
+		private MenuItem menuItemSwitchToDesigner;
 		private ThemeDesigner themeDesigner;
 		private Label label1;
 		private System.ComponentModel.Container components = null;
@@ -61,7 +61,7 @@ namespace ThemeDesigner
 			this.dockingPanel3 = new EasyDock.DockingPanel();
 			this.statusBar1 = new System.Windows.Forms.StatusBar();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.menuItemSwitchToDesigner = new System.Windows.Forms.MenuItem();
 			this.dockingPanel2.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -148,13 +148,13 @@ namespace ThemeDesigner
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem1});
+																					  this.menuItemSwitchToDesigner});
 			// 
-			// menuItem1
+			// menuItemSwitchToDesigner
 			// 
-			this.menuItem1.Index = 0;
-			this.menuItem1.Text = "&Switch to Designer";
-			this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+			this.menuItemSwitchToDesigner.Index = 0;
+			this.menuItemSwitchToDesigner.Text = "&Switch to Designer";
+			this.menuItemSwitchToDesigner.Click += new System.EventHandler(this.menuItemSwitchToDesigner_Click);
 			// 
 			// PreviewForm
 			// 
@@ -188,7 +188,7 @@ namespace ThemeDesigner
 			themeDesigner.Close();
 		}
 
-		private void menuItem1_Click(object sender, System.EventArgs e)
+		private void menuItemSwitchToDesigner_Click(object sender, System.EventArgs e)
 		{
 			themeDesigner.Activate();
 		}

@@ -138,7 +138,7 @@ namespace ThemeDesigner
 			Click(designer, "menuItemSwitchToPreview");
 			Assert.Same(preview, ActiveForm(preview));
 
-			Click(preview, "menuItem1");
+			Click(preview, "menuItemSwitchToDesigner");
 			Assert.Same(designer, ActiveForm(designer));
 		}
 
